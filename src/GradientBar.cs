@@ -188,6 +188,7 @@ public class GradientBar : MonoBehaviour {
 			
 			
 		}
+		DrawCoins();
 	}
 
 	void DrawCoins()
