@@ -29,7 +29,7 @@ public class BodyTrigger : MonoBehaviour {
 			finish = true;	
 			if(!saving){
 				SaveLevelTime();
-				saving = false;
+				saving = true;
 			}
 			// Runs after SaveLevelTime, so the total includes this level.
 			TimeManager.CalculateTotalTime();

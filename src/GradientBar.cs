@@ -80,16 +80,16 @@ public class GradientBar : MonoBehaviour {
 		// Bilinear filtering blends the ten pixels as the strip is stretched to 7388 px. Clamp
 		// stops the far edge from wrapping in.
 		gradient = new Texture2D(10,1);
-		gradient.SetPixel(1,1,new Color(152,0,0));
-		gradient.SetPixel(2,1,new Color(255,153,0));
-		gradient.SetPixel(3,1,new Color(255,204,0));
-		gradient.SetPixel(4,1,new Color(153,204,0));
-		gradient.SetPixel(5,1,new Color(0,153,255));
-		gradient.SetPixel(6,1,new Color(0,0,204));
-		gradient.SetPixel(7,1,new Color(102,0,153));
-		gradient.SetPixel(8,1,new Color(152,0,0));
-		gradient.SetPixel(9,1,new Color(152,0,0));
-		gradient.SetPixel(10,1,new Color(152,0,0));
+		gradient.SetPixel(1,1,new Color32(152,0,0,255));
+		gradient.SetPixel(2,1,new Color32(255,153,0,255));
+		gradient.SetPixel(3,1,new Color32(255,204,0,255));
+		gradient.SetPixel(4,1,new Color32(153,204,0,255));
+		gradient.SetPixel(5,1,new Color32(0,153,255,255));
+		gradient.SetPixel(6,1,new Color32(0,0,204,255));
+		gradient.SetPixel(7,1,new Color32(102,0,153,255));
+		gradient.SetPixel(8,1,new Color32(152,0,0,255));
+		gradient.SetPixel(9,1,new Color32(152,0,0,255));
+		gradient.SetPixel(10,1,new Color32(152,0,0,255));
 		
 		gradient.filterMode = FilterMode.Bilinear;
 		gradient.wrapMode = TextureWrapMode.Clamp;
@@ -98,7 +98,7 @@ public class GradientBar : MonoBehaviour {
 		// A solid 1x1 fill drawn full width behind the strip. It covers the area left bare as the
 		// strip slides left.
 		gradientReverse = new Texture2D(1,1);
-		gradientReverse.SetPixel(1,1,new Color(152,0,0));
+		gradientReverse.SetPixel(1,1,new Color32(152,0,0,255));
 		gradientReverse.wrapMode = TextureWrapMode.Clamp;
 		gradientReverse.Apply();
 		

@@ -15,6 +15,9 @@ public class TimeManager : MonoBehaviour
 
     private JSONObject mySave;
 
+    // Set once the stored times have loaded; saves wait for it so they can't overwrite them.
+    private bool m_loaded = false;
+
     void Awake()
     {
         FOG.API.SetMode(APIMode.Live);
@@ -53,8 +56,8 @@ public class TimeManager : MonoBehaviour
     void Update()
     {
         // Other code asks for a save by setting saveMyTime. The save then runs once on the next
-        // frame.
-        if (saveMyTime == true)
+        // frame after the storage has loaded.
+        if (saveMyTime == true && m_loaded)
         {
             SaveData(mySave);
             saveMyTime = false;
@@ -88,6 +91,7 @@ public class TimeManager : MonoBehaviour
         }
         // The loaded object is kept so that later saves write into it.
         mySave = data;
+        m_loaded = true;
         Debug.Log(mySave);
     }
 

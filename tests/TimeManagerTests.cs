@@ -33,7 +33,11 @@ public class TimeManagerTests : SceneTest
 	public void UpdateStoresTheBetterTimeOfEachLevel()
 	{
 		Store(42.5f, 30f);
+		// A save asked for before the stored times have loaded waits for them, and overwrites nothing.
+		System.Array.Clear(TimeManager.LevelTimes);
+		TimeManager.saveMyTime = true;
 		StartTimeManager();
+		Assert.Equal("{\"levelTime1\":42.5,\"levelTime2\":30}", FOG.API.storage);
 		List<string> logged = new List<string>();
 		Application.RegisterLogCallback((message, stackTrace, type) => logged.Add(message));
 		TimeManager.LevelTimes[0] = 40f;

@@ -78,8 +78,8 @@ namespace Helper
         private class ConsoleMessageComparer : EqualityComparer<ConsoleMessage>
         {
             /// <summary>
-            /// Two entries count as the same collapsed row when their type and stack trace match.
-            /// The message text is not compared.
+            /// Two entries count as the same collapsed row when their type, message text and stack
+            /// trace match, the same fields that GetHashCode uses.
             /// </summary>
             public override bool Equals(ConsoleMessage message1, ConsoleMessage message2)
             {
@@ -88,7 +88,7 @@ namespace Helper
                     return false;
                 }
                 
-                if(message1.StackTrace == message2.StackTrace)
+                if(message1.Message == message2.Message && message1.StackTrace == message2.StackTrace)
                 {
                     return true;
                 }

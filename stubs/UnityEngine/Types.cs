@@ -60,6 +60,28 @@ namespace UnityEngine
 		public static Color white { get { return new Color(1f, 1f, 1f); } }
 	}
 
+	/// <summary>A colour in bytes, 0 to 255, as a texture keeps it.</summary>
+	public struct Color32
+	{
+		public byte r;
+		public byte g;
+		public byte b;
+		public byte a;
+
+		public Color32(byte r, byte g, byte b, byte a)
+		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
+
+		public static implicit operator Color(Color32 color)
+		{
+			return new Color(color.r / 255f, color.g / 255f, color.b / 255f) { a = color.a / 255f };
+		}
+	}
+
 	public enum FilterMode { Point, Bilinear }
 	public enum TextureWrapMode { Repeat, Clamp }
 	public enum ScaleMode { StretchToFill }
