@@ -283,7 +283,7 @@ public class GradientBar : MonoBehaviour {
 			myStyle.alignment = TextAnchor.MiddleCenter;
 			// Capped at 200 portal coins. One portal coin buys 100 game coins: a slider at 37.6
 			// spends 37 and adds 3700.
-			float FOG2GAMECoins = (float) FOG.API.user.coins;
+			float FOG2GAMECoins = FOG.API.user.coins;
 			if(FOG2GAMECoins > 200)
 			{
 				FOG2GAMECoins = 200;
@@ -323,7 +323,7 @@ public class GradientBar : MonoBehaviour {
 					coinMenu.closeMenu();
 					// The game coins are added at once. refreshCoins runs later, when UseCoins
 					// answers.
-					FOG.API.UseCoins((System.Int32)hSliderValue, refreshCoins);
+					FOG.API.UseCoins((int)hSliderValue, refreshCoins);
 					
 					// passVariableAccess must have been called first. If no public instance field
 					// matches, GetField returns null and this throws.
@@ -346,7 +346,7 @@ public class GradientBar : MonoBehaviour {
 			
 			myStyle.alignment = TextAnchor.MiddleCenter;
 			
-			float FOG2GAMECoins = (float) FOG.API.user.coins;
+			float FOG2GAMECoins = FOG.API.user.coins;
 			if(FOG2GAMECoins > 200)
 			{
 				FOG2GAMECoins = 200;
@@ -386,8 +386,8 @@ public class GradientBar : MonoBehaviour {
 					coinMenu.closeMenu();
 					// Rounds down to whole hundreds. Slider 250.7 gives 250/100 = 2 portal coins,
 					// the field drops by 200, and 50 stay.
-					double hSliderValueFixed = System.Math.Floor((System.Int32)hSliderValue/100d)*100d;
-					FOG.API.GiveCoins((System.Int32)hSliderValue/100, refreshCoins);
+					double hSliderValueFixed = System.Math.Floor((int)hSliderValue/100d)*100d;
+					FOG.API.GiveCoins((int)hSliderValue/100, refreshCoins);
 					coinClass.GetType().GetField(variableName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public).SetValue(coinClass,coinCount-((int)hSliderValueFixed));
 				}
 			}
@@ -397,7 +397,7 @@ public class GradientBar : MonoBehaviour {
 	/// <summary>
 	/// success is ignored. The signature matches the callback that UseCoins and GiveCoins expect.
 	/// </summary>
-	public static void refreshCoins(System.Boolean success)
+	public static void refreshCoins(bool success)
 	{
 		FOG.API.GetUser(FOG.API.user.userId, onGetUser);
 	}
